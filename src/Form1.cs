@@ -167,13 +167,13 @@ namespace TSUDPCnt
 
             byte n1 = byte.Parse(mskMultiAddress.Text.Substring(0, 3));
             // Only a 224-239 first octet (top four bits 1110) counts as multicast; otherwise addr
-            // stays empty and the player listens on all local addresses, "udp:@:port".
+            // stays empty and the player listens on all local addresses, "udp://@:port".
             if ((n1 & 0xf0) == 0xE0)//マルチキャストアドレス
             {
                 addr = mskMultiAddress.Text;
             }
 
-            string arg = setting.VLCOptions + " udp:@" + addr + ":" + nudVLCPort.Value.ToString();
+            string arg = setting.VLCOptions + " udp://@" + addr + ":" + nudVLCPort.Value.ToString();
             vlcprocess = Process.Start(setting.VLCPath, arg);
             // EnableRaisingEvents must be true or Exited never fires.
             vlcprocess.Exited += new EventHandler(VLCExited);

@@ -137,9 +137,16 @@ namespace TSUDPCnt
                     if (!vlcprocess.HasExited) vlcprocess.Kill();
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 vlcprocess.Close();
+                // A player that could not be started leaves the box unchecked, so that Channel never
+                // asks a process that was not started whether it has exited.
+                if (chkVLC.Checked)
+                {
+                    chkVLC.Checked = false;
+                    MessageBox.Show(this, ex.Message);
+                }
             }
         }
         void VLCExited(object sender, EventArgs e)

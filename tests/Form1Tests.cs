@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -193,6 +194,23 @@ namespace TSUDPCnt.Tests
 
             chkVLC.Checked = false;
             Assert.True(PumpUntil(() => Players().Count == 0));
+        }
+
+        [Fact]
+        public void A_player_that_cannot_start_unchecks_VLC_and_Channel_still_sends()
+        {
+            Setting formSetting = (Setting)typeof(Form1).GetField("setting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            formSetting.VLCPath = "/nonexistent/vlc";
+            // Closes the message box that tells of the failure.
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray()) f.Close(); };
+            closer.Start();
+            CheckBox chkVLC = Get<CheckBox>("chkVLC");
+            chkVLC.Checked = true;
+            closer.Stop();
+
+            Assert.False(chkVLC.Checked);
+            Assert.Equal(2u, BitConverter.ToUInt32(Receive(setting.TSUDPDatas[0].CommandPort, Get<Button>("btnChannel").PerformClick), 9));
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace TSUDPCnt
             this.btnChannel = new System.Windows.Forms.Button();
             this.nudPort = new System.Windows.Forms.NumericUpDown();
             this.mskAddress = new System.Windows.Forms.MaskedTextBox();
-            this.rabWhile = new System.Windows.Forms.RadioButton();
+            this.rabWhite = new System.Windows.Forms.RadioButton();
             this.rabBlackBS = new System.Windows.Forms.RadioButton();
             this.chkVLC = new System.Windows.Forms.CheckBox();
             this.nudVLCPort = new System.Windows.Forms.NumericUpDown();
@@ -102,18 +102,18 @@ namespace TSUDPCnt
             this.mskAddress.Text = "127000000001";
             this.mskAddress.Validating += new System.ComponentModel.CancelEventHandler(this.mskAddress_Validating);
             // 
-            // rabWhile
+            // rabWhite
             // 
-            this.rabWhile.AutoSize = true;
-            this.rabWhile.Checked = true;
-            this.rabWhile.Location = new System.Drawing.Point(5, 63);
-            this.rabWhile.Name = "rabWhile";
-            this.rabWhile.Size = new System.Drawing.Size(35, 16);
-            this.rabWhile.TabIndex = 7;
-            this.rabWhile.TabStop = true;
-            this.rabWhile.Text = "白";
-            this.rabWhile.UseVisualStyleBackColor = true;
-            this.rabWhile.CheckedChanged += new System.EventHandler(this.SelectMode_CheckedChanged);
+            this.rabWhite.AutoSize = true;
+            this.rabWhite.Checked = true;
+            this.rabWhite.Location = new System.Drawing.Point(5, 63);
+            this.rabWhite.Name = "rabWhite";
+            this.rabWhite.Size = new System.Drawing.Size(35, 16);
+            this.rabWhite.TabIndex = 7;
+            this.rabWhite.TabStop = true;
+            this.rabWhite.Text = "白";
+            this.rabWhite.UseVisualStyleBackColor = true;
+            this.rabWhite.CheckedChanged += new System.EventHandler(this.SelectMode_CheckedChanged);
             // 
             // rabBlackBS
             // 
@@ -264,7 +264,7 @@ namespace TSUDPCnt
             this.Controls.Add(this.chkVLC);
             this.Controls.Add(this.rabBlackCS);
             this.Controls.Add(this.rabBlackBS);
-            this.Controls.Add(this.rabWhile);
+            this.Controls.Add(this.rabWhite);
             this.Controls.Add(this.cbxChannel);
             this.Controls.Add(this.mskMultiAddress);
             this.Controls.Add(this.mskAddress);
@@ -290,7 +290,7 @@ namespace TSUDPCnt
         private System.Windows.Forms.Button btnChannel;
         private System.Windows.Forms.NumericUpDown nudPort;
         private System.Windows.Forms.MaskedTextBox mskAddress;
-        private System.Windows.Forms.RadioButton rabWhile;
+        private System.Windows.Forms.RadioButton rabWhite;
         private System.Windows.Forms.RadioButton rabBlackBS;
         private System.Windows.Forms.CheckBox chkVLC;
         private System.Windows.Forms.NumericUpDown nudVLCPort;

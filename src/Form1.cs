@@ -31,7 +31,7 @@ namespace TSUDPCnt
 
             // The Tag values are read back by SelectMode_CheckedChanged and RadioStateChange; both
             // cast Tag to ChannelModeEnum, so every mode radio button needs one.
-            rabWhile.Tag = Setting.ChannelModeEnum.TERRESTRIAL;
+            rabWhite.Tag = Setting.ChannelModeEnum.TERRESTRIAL;
             rabBlackBS.Tag = Setting.ChannelModeEnum.BS;
             rabBlackCS.Tag = Setting.ChannelModeEnum.CS;
             // A Process that was never started, so HasExited throws until StartVLC replaces it;
@@ -47,9 +47,9 @@ namespace TSUDPCnt
             if (cbxTSUDP.Items.Count > 0) cbxTSUDP.SelectedIndex = 0;
 
 
-            // Fills the channel list for the default mode, since rabWhile starts checked in the
+            // Fills the channel list for the default mode, since rabWhite starts checked in the
             // designer and raises no CheckedChanged.
-            SelectMode_CheckedChanged(rabWhile, EventArgs.Empty);
+            SelectMode_CheckedChanged(rabWhite, EventArgs.Empty);
 
             udp.Port = (int)nudPort.Value;
         }
@@ -221,7 +221,7 @@ namespace TSUDPCnt
             mskMultiAddress.Text = data.MulticastAddress;
             nudVLCPort.Value = data.SendPort;
 
-            RadioStateChange(rabWhile, data.SupportTypeFlags);
+            RadioStateChange(rabWhite, data.SupportTypeFlags);
             RadioStateChange(rabBlackBS, data.SupportTypeFlags);
             RadioStateChange(rabBlackCS, data.SupportTypeFlags);
         }

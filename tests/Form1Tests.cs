@@ -100,7 +100,7 @@ namespace TSUDPCnt.Tests
             Assert.Equal(first.CommandPort, Get<NumericUpDown>("nudPort").Value);
             Assert.Equal("239.000.000.001", Get<MaskedTextBox>("mskMultiAddress").Text);
             Assert.Equal(first.SendPort, Get<NumericUpDown>("nudVLCPort").Value);
-            Assert.True(Get<RadioButton>("rabWhile").Checked);
+            Assert.True(Get<RadioButton>("rabWhite").Checked);
             Assert.Equal(EnabledChannels(Setting.ChannelModeEnum.TERRESTRIAL), Names(Get<ComboBox>("cbxChannel")));
         }
 
@@ -113,9 +113,9 @@ namespace TSUDPCnt.Tests
             Assert.Equal(second.CommandPort, Get<NumericUpDown>("nudPort").Value);
             Assert.Equal("239.000.000.002", Get<MaskedTextBox>("mskMultiAddress").Text);
             Assert.Equal(second.SendPort, Get<NumericUpDown>("nudVLCPort").Value);
-            RadioButton rabWhile = Get<RadioButton>("rabWhile");
-            Assert.False(rabWhile.Enabled);
-            Assert.False(rabWhile.Checked);
+            RadioButton rabWhite = Get<RadioButton>("rabWhite");
+            Assert.False(rabWhite.Enabled);
+            Assert.False(rabWhite.Checked);
             Assert.True(Get<RadioButton>("rabBlackBS").Enabled);
             Assert.True(Get<RadioButton>("rabBlackCS").Enabled);
             Assert.Equal(1u, BitConverter.ToUInt32(Receive(second.CommandPort, Get<Button>("btnOnOff").PerformClick), 9));

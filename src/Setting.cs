@@ -110,14 +110,14 @@ namespace TSUDPCnt
             /// <summary>
             /// ラジオボタンで設定できるようにビットフラグ
             /// </summary>
-            ChannelModeEnum _ChannlModeEnum;
+            ChannelModeEnum _ChannelModeEnum;
             /// <summary>
             /// チャンネル種別
             /// </summary>
             public ChannelModeEnum ChannelMode
             {
-                get { return _ChannlModeEnum; }
-                set { _ChannlModeEnum = value; }
+                get { return _ChannelModeEnum; }
+                set { _ChannelModeEnum = value; }
             }
             /// <summary>
             /// 他データのモードを見てコマンド番号を返す

@@ -234,7 +234,7 @@ namespace TSUDPCnt
             // BSCS (6) enable BS (2) and CS (4) but not TERRESTRIAL (1).
             if ((cmFlag & cm) != cm)
             {
-                rab.Enabled = rab.Enabled = false;
+                rab.Enabled = false;
                 if (rab.Checked) rab.Checked = false;
             }
             else

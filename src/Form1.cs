@@ -115,10 +115,9 @@ namespace TSUDPCnt
                 }
             }
 
-            ComboBox cbx = cbxChannel;
-            if (cbx.SelectedIndex >= 0)
+            if (cbxChannel.SelectedIndex >= 0)
             {
-                Setting.ChannelData cd = (Setting.ChannelData)cbx.Items[cbx.SelectedIndex];
+                Setting.ChannelData cd = (Setting.ChannelData)cbxChannel.Items[cbxChannel.SelectedIndex];
                 udp.SetCommand(cd.ChannelChangeCommandNumber , cd.Value);
                 udp.Send();
             }

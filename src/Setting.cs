@@ -104,7 +104,7 @@ namespace TSUDPCnt
                 {
                     // Value1 forms the upper 16 bits and Value2 the lower, e.g. Value1=1,
                     // Value2=0x0010 gives 0x00010010.
-                    return ((uint)Value1 << 16) | (uint)Value2;
+                    return ((uint)Value1 << 16) | Value2;
                 }
             }
             /// <summary>
